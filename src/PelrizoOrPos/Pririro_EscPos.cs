@@ -29,10 +29,9 @@ namespace ImpressaoPririro.PelrizoOrPos
         protected override byte[] FONTE_EXPANDIDA { get; set; } = { 29, 33, 16 };
         protected override byte[] FONTE_LARGURA_DUPLA { get; set; } = { 27, 33, 16 };
 
-        /// <summary>
-        /// This is the same sequence as FONTE_EXPANDIDA.
-        /// </summary>
-        protected override byte[] CODIGOBARRAS_128 { get; set; } = { 29, 33, 16 };
+        protected override byte[] HEIGHT_BARCOD { get; set; } = { 29, 104 };
+        protected override byte[] WIDTH_BARCOD { get; set; } = { 29, 119 };
+        protected override byte[] CODIGOBARRAS_128 { get; set; } = { 29, 107, 73 };
 
         protected override byte[] COMANDO_PULAR_01_LINHA { get; set; } = { 27, 100, 1 };
         protected override byte[] COMANDO_PULAR_02_LINHA { get; set; } = { 27, 100, 2 };

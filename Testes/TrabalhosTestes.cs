@@ -100,7 +100,7 @@ namespace ImpressaoPririro.Testes
 
         [Theory]
         [InlineData("2800TH", "1b 64 01 1b 64 02 1b 64 03 1b 64 04 1b 64 05 1b 64 06 1b 64 07 1b 64 08 1b 64 09 1b 64 0a")]
-        [InlineData("2100TH", "1b 41 11 1b 41 20 1b 41 33 1b 41 44 1b 41 55 1b 41 66 1b 41 77 1b 41 5e 1b 41 99 1b 41 aa")]
+        [InlineData("2100TH", "1b 41 11 1b 41 20 1b 41 33 1b 41 44 1b 41 55 1b 41 66 1b 41 77 1b 41 88 1b 41 99 1b 41 aa")]
         public void QuebraDeLinha(string modelo, string esperado)
         {
             Assert.Equal(esperado, Imprimir(modelo, i => string.Concat(Enumerable.Range(1, 10).Select(i.InserirQuebraDeLinha))));

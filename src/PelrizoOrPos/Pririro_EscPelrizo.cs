@@ -34,8 +34,8 @@ namespace ImpressaoPririro.PelrizoOrPos
 
 
         /// <summary>
-        /// The last byte does not follow a uniform step from one entry to the next (for example 8
-        /// lines uses 94 while 7 uses 119), so do not derive these by formula.
+        /// The last byte does not follow a uniform step from one entry to the next (for example 2
+        /// lines uses 32 while 1 uses 17 and 3 uses 51), so do not derive these by formula.
         /// </summary>
         protected override byte[] COMANDO_PULAR_01_LINHA { get; set; } = { 27, 65, 17 };
         protected override byte[] COMANDO_PULAR_02_LINHA { get; set; } = { 27, 65, 32 };
@@ -44,7 +44,7 @@ namespace ImpressaoPririro.PelrizoOrPos
         protected override byte[] COMANDO_PULAR_05_LINHA { get; set; } = { 27, 65, 85 };
         protected override byte[] COMANDO_PULAR_06_LINHA { get; set; } = { 27, 65, 102 };
         protected override byte[] COMANDO_PULAR_07_LINHA { get; set; } = { 27, 65, 119 };
-        protected override byte[] COMANDO_PULAR_08_LINHA { get; set; } = { 27, 65, 94 };
+        protected override byte[] COMANDO_PULAR_08_LINHA { get; set; } = { 27, 65, 136 };
         protected override byte[] COMANDO_PULAR_09_LINHA { get; set; } = { 27, 65, 153 };
         protected override byte[] COMANDO_PULAR_10_LINHA { get; set; } = { 27, 65, 170 };
 

@@ -174,6 +174,12 @@ namespace ImpressaoPririro.Testes
             impressora.Dispose();
             Assert.Equal("1b 40 1b 40", porta.Recebido());
             Assert.DoesNotContain(dispositivo, Directory.GetFiles("/proc/self/fd").Select(fd => new FileInfo(fd).LinkTarget));
+            new SemPorta().Dispose();
         }
+
+        /// <summary>
+        /// Modelo criado pelo construtor protegido, sem porta serial.
+        /// </summary>
+        private class SemPorta : Pririro_2100TH { }
     }
 }

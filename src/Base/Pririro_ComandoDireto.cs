@@ -185,9 +185,14 @@ namespace ImpressaoPririro.Base
 			if (disposing)
 			{
 				// Limpar Buffer
-				this.LimparBuffer();
-
-				this.SerialPort.Dispose();
+				try
+				{
+					this.LimparBuffer();
+				}
+				finally
+				{
+					this.SerialPort?.Dispose();
+				}
 			}
 			disposed = true;
 		}

@@ -66,11 +66,10 @@ namespace ImpressaoPririro.PelrizoOrPos
 
         /// <summary>
         /// Frame: 29 107 81, four fixed bytes, a low length byte, a high length byte, then the
-        /// encoded data. The base result is overwritten.
+        /// encoded data.
         /// </summary>
         public override string MontarQRCode(string texto)
         {
-            string comandoQrCode = base.MontarQRCode(texto);
             // The length is taken from the encoded bytes, not from texto.Length, so multibyte
             // characters are counted correctly.
             byte[] dadosEncode = ENCODING.GetBytes(texto);
@@ -122,8 +121,7 @@ namespace ImpressaoPririro.PelrizoOrPos
             }
             // Converted back to a string, so bytes above 127 survive only if ENCODING maps every
             // byte value one to one.
-            comandoQrCode = ENCODING.GetString(ComandoFinal);
-            return comandoQrCode;
+            return ENCODING.GetString(ComandoFinal);
         }
 
     }

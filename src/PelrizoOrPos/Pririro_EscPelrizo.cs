@@ -52,7 +52,7 @@ namespace ImpressaoPririro.PelrizoOrPos
         /// One space from ENCODING, prepended as a left margin; each width below counts it, so
         /// normal becomes 48 + 1 = 49.
         /// </summary>
-        public string MargemInicial { get => ENCODING.GetString(new byte[] { 32 }); }
+        public string MargemInicial { get => ENCODING.GetString(new byte[] { CHAR_SPACE }); }
 
         private const int QUANTIDADES_CARACTERES_NA_LINHA_CONDENSADO = 65;
         private const int QUANTIDADES_CARACTERES_NA_LINHA_EXPANDIDO = 24;
